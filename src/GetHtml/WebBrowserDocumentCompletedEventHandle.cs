@@ -1,0 +1,9 @@
+using System.Web;
+using System.Windows.Forms;
+
+namespace GetHtml
+{
+    internal class WebBrowserDocumentCompletedEventHandle
+    {
+    }
+}

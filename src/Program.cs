@@ -1,0 +1,96 @@
+using System;
+using System.Net;
+using System.Text.RegularExpressions;
+
+
+
+namespace GetHTML
+{
+    class Program
+    {
+        static void Main(string[] args)
+        {
+            string link = "no";
+            if(args.Length != 0 )
+            {
+                link = args[0];
+            }
+            Console.WriteLine(link);
+
+
+            string site = "https://www.youtube.com/results?search_query=";
+            link = link.Replace(" ", "+");
+            string fullLink = site + link;
+
+            GetLinks(fullLink);
+            GetNames(fullLink);
+        }
+
+        private static string GetLinks(string fullLink)
+        {
+            int found = 0;
+            while (found == 0)
+            {
+                WebClient wc = new WebClient();
+                string sourceCode = wc.DownloadString(fullLink);
+
+                Regex pattern = new Regex(@"href=""/watch?.*"" class=""yt-uix", RegexOptions.IgnoreCase);
+                MatchCollection addresses = pattern.Matches(sourceCode);
+
+
+                foreach (Match address in addresses)
+                {
+                    String s = address.Value;
+                    s = s.Substring(s.IndexOf('"') + 1);
+                    s = s.Substring(0, s.IndexOf('"'));
+                    Console.WriteLine(s);
+                    found++;
+                }
+            }
+
+
+
+            return "";
+        }
+
+        private static string GetNames(string fullLink)
+        {
+            int found = 0;
+            while (found == 0)
+            {
+                WebClient wc = new WebClient();
+                string sourceCode = wc.DownloadString(fullLink);
+
+                Regex pattern = new Regex(@"rel=""spf-prefetch"" dir="".*</a>", RegexOptions.IgnoreCase);
+                MatchCollection addresses = pattern.Matches(sourceCode);
+
+
+                foreach (Match address in addresses)
+                {
+                    String s = address.Value;
+                    s = s.Substring(s.IndexOf(">") + 1);
+                    s = s.Substring(0, s.IndexOf("<"));
+                    if(s.Contains("&quot;"))
+                    {
+                        s = s.Replace("&quot;", "'");
+                    }
+                    if (s.Contains("&amp;"))
+                    {
+                        s = s.Replace("&amp;", "&");
+                    }
+                    Console.WriteLine(s);
+                    found++;
+                }
+            }
+
+
+
+            return "";
+        }
+
+
+
+
+    }
+
+}
