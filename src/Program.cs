@@ -18,7 +18,7 @@ namespace GetHTML
             Console.WriteLine(link);
 
 
-            string site = "https://www.youtube.com/results?search_query=";
+            string site = Environment.GetEnvironmentVariable("YOUTUBE_SEARCH_URL") ?? "https://www.youtube.com/results?search_query=";
             link = link.Replace(" ", "+");
             string fullLink = site + link;
 
