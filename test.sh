@@ -1,5 +1,5 @@
 #!/usr/bin/env bash
-# Builds both projects, runs the console search against stubs/youtube.py and posts the web page.
+# Builds both projects and checks both jobs against stubs/youtube.py.
 cd "$(dirname "$0")"
 passed=0 failed=0
 check() {
@@ -16,17 +16,16 @@ nginx -p "$PWD" -c src/GetHtml/nginx.conf & pids+=($!)
 export YOUTUBE_SEARCH_URL=http://127.0.0.1:8765/results?search_query=
 for i in $(seq 50); do curl -s 127.0.0.1:8765 >/dev/null && break; sleep 0.2; done
 
-search() { timeout 60 mono src/bin/Debug/net48/GetHTML.exe "$@"; }
-check "two-word search prints the search, its links, then its names" "$(search "funny cats")" "funny cats
+search() { timeout 60 mono src/bin/Debug/net48/GetHTML.exe "$@" || echo "exit $?"; }
+check "a search with & prints the search, its link, then its name" "$(search "cats & kittens")" "cats & kittens
 /watch?v=kx7Qd2Lm0aA
-/watch?v=Zr8Nc4Hs6uI
-Funny cats & kittens 'part 1'
-Funny CATS at home"
+Funny cats & kittens 'part 1'"
 check "no argument searches \"no\"" "$(search)" "no
 /watch?v=Pm2Vb5Jk8oY
 /watch?v=Wd6Fe1Gh3tR
 Say no to cats
 Piano for dogs"
+check "a search with no video ends" "$(search zebra)" zebra
 
 page=http://127.0.0.1:8087/Default.aspx
 for i in $(seq 60); do form=$(curl -sf -m 120 $page) && break; sleep 1; done

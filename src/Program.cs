@@ -19,7 +19,7 @@ namespace GetHTML
 
 
             string site = Environment.GetEnvironmentVariable("YOUTUBE_SEARCH_URL") ?? "https://www.youtube.com/results?search_query=";
-            link = link.Replace(" ", "+");
+            link = Uri.EscapeDataString(link).Replace("%20", "+");
             string fullLink = site + link;
 
             GetLinks(fullLink);
@@ -29,7 +29,8 @@ namespace GetHTML
         private static string GetLinks(string fullLink)
         {
             int found = 0;
-            while (found == 0)
+            int tries = 0;
+            while (found == 0 && tries++ < 3)
             {
                 WebClient wc = new WebClient();
                 string sourceCode = wc.DownloadString(fullLink);
@@ -56,7 +57,8 @@ namespace GetHTML
         private static string GetNames(string fullLink)
         {
             int found = 0;
-            while (found == 0)
+            int tries = 0;
+            while (found == 0 && tries++ < 3)
             {
                 WebClient wc = new WebClient();
                 string sourceCode = wc.DownloadString(fullLink);
