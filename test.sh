@@ -11,7 +11,7 @@ dotnet build -nologo -v q src/GetHTML.csproj && dotnet build -nologo -v q src/Ge
 pids=()
 trap 'kill "${pids[@]}" 2>/dev/null' EXIT
 python3 stubs/youtube.py 8765 2>/dev/null & pids+=($!)
-fastcgi-mono-server4 /applications=/:"$PWD"/src/GetHtml /socket=tcp:127.0.0.1:9087 >/dev/null & pids+=($!)
+GETHTML_ALLOWED_HOST=localhost:8765 fastcgi-mono-server4 /applications=/:"$PWD"/src/GetHtml /socket=tcp:127.0.0.1:9087 >/dev/null & pids+=($!)
 nginx -p "$PWD" -c src/GetHtml/nginx.conf & pids+=($!)
 export YOUTUBE_SEARCH_URL=http://127.0.0.1:8765/results?search_query=
 for i in $(seq 50); do curl -s 127.0.0.1:8765 >/dev/null && break; sleep 0.2; done
@@ -36,8 +36,8 @@ post() {
         value 'id="txtResult">\r?\n?(.*?)</textarea>'
 }
 url="${YOUTUBE_SEARCH_URL}funny+cats"
-check "the page shows the text fetched from the URL" "$(post "$url")" "$(curl -s "$url")"
-check "an empty URL leaves the result empty" "$(post "")" ""
+check "the page shows the text fetched from the URL" "$(post "${url/127.0.0.1/localhost}")" "$(curl -s "$url")"
+check "a local address is not fetched" "$(post "$url" 2>/dev/null)" ""
 
 echo "$passed passed, $failed failed"
 [ "$failed" = 0 ]
