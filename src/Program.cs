@@ -10,17 +10,17 @@ namespace GetHTML
     {
         static void Main(string[] args)
         {
-            string link = "no";
+            string search = "no";
             if(args.Length != 0 )
             {
-                link = args[0];
+                search = args[0];
             }
-            Console.WriteLine(link);
+            Console.WriteLine(search);
 
 
             string site = Environment.GetEnvironmentVariable("YOUTUBE_SEARCH_URL") ?? "https://www.youtube.com/results?search_query=";
-            link = Uri.EscapeDataString(link).Replace("%20", "+");
-            string fullLink = site + link;
+            search = Uri.EscapeDataString(search).Replace("%20", "+");
+            string fullLink = site + search;
 
             GetLinks(fullLink);
             GetNames(fullLink);
