@@ -64,12 +64,12 @@ namespace GetHTML
                 string sourceCode = wc.DownloadString(fullLink);
 
                 Regex pattern = new Regex(@"rel=""spf-prefetch"" dir="".*</a>", RegexOptions.IgnoreCase);
-                MatchCollection addresses = pattern.Matches(sourceCode);
+                MatchCollection names = pattern.Matches(sourceCode);
 
 
-                foreach (Match address in addresses)
+                foreach (Match name in names)
                 {
-                    String s = address.Value;
+                    String s = name.Value;
                     s = s.Substring(s.IndexOf(">") + 1);
                     s = s.Substring(0, s.IndexOf("<"));
                     if(s.Contains("&quot;"))
