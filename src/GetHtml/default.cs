@@ -21,11 +21,9 @@ namespace GetHtml
         protected void btn_Click(object sender, EventArgs e)
         {
             string url = txtUrl.Text.Trim();
-            string result = "";
             if (!string.IsNullOrEmpty(url))
             {
-                result = Function.GetHttpData(url);
-                txtResult.Text = result;
+                txtResult.Text = Function.GetHttpData(url);
             }
         }
 

@@ -16,8 +16,7 @@ namespace Pub
             if (uri.Scheme != "http" && uri.Scheme != "https" || uri.Authority != Environment.GetEnvironmentVariable("GETHTML_ALLOWED_HOST")
                 && Array.Exists(Dns.GetHostAddresses(uri.DnsSafeHost), a => local.IsMatch(a.ToString())))
                 throw new ArgumentException("Not a public address: " + url);
-            WebClient wc = new WebClient();
-            return wc.DownloadString(uri);
+            return new WebClient().DownloadString(uri);
         }
     }
 }
